@@ -46,31 +46,32 @@ public class SceneTest
 
 public class MakeUpTests : SceneTest
 {
-	static void Drag(string tool, string item, int count)
+	// Clears a stage with count drags: the next stage shows with the last one, not before.
+	static void Clear(int stage, string command, int count)
 	{
 		for (int i = 1; i <= count; i++)
-			Run("drag " + tool + " " + item + i);
+		{
+			Assert.False(Obj("Tool" + (stage + 1)).activeSelf);
+			Run(string.Format(command, i));
+		}
+		Assert.True(Obj("Tool" + (stage + 1)).activeSelf);
+		Assert.False(Obj("Tool" + stage).activeSelf);
 	}
 
 	[Fact]
 	public void StagesRunThroughToPuppyDress()
 	{
-		Drag("Tool0", "cos", 3);
-		Assert.False(Obj("Tool0").activeSelf);
+		Clear(0, "drag Tool0 cos{0}", 3);
 		Assert.False(Obj("cos3").activeSelf);
-		Assert.True(Obj("Tool1").activeSelf);
 		Assert.True(Obj("subcos9").activeSelf);
 		AssertCoins(0, 1);
-		Drag("Tool1", "subcos", 9);
-		Drag("Tool2", "spranceana", 3);
-		Assert.True(Obj("Tool3").activeSelf);
-		for (int i = 1; i <= 5; i++)
-			Run("drag brow" + i + " Tool3");
-		Assert.False(Obj("Tool3").activeSelf);
+		Clear(1, "drag Tool1 subcos{0}", 9);
+		Clear(2, "drag Tool2 spranceana{0}", 3);
+		Clear(3, "drag brow{0} Tool3", 5);
 		Assert.True(Obj("brow5").activeSelf);
+		Run("drag brow5 Tool4");
 		Assert.Equal(Obj("brow5").GetComponent<MoveObjectByClick>().MoveTo, Obj("brow5").transform.position);
-		Drag("Tool4", "machiaj", 2);
-		Assert.True(Obj("Tool5").activeSelf);
+		Clear(4, "drag Tool4 machiaj{0}", 2);
 		Run("drag Tool5 gene1", "drag Tool5 gene1", "drag Tool5 gene1", "drag Tool5 gene1");
 		Assert.Null(Application.loadedLevelName);
 		Run("drag Tool5 gene1");
@@ -93,7 +94,7 @@ public class MakeUpTests : SceneTest
 	[Fact]
 	public void SubcosShowsTheSecondFaceForAMoment()
 	{
-		Drag("Tool0", "cos", 3);
+		Clear(0, "drag Tool0 cos{0}", 3);
 		Run("drag Tool1 subcos1");
 		MakeUpE1 tool = Obj("Tool1").GetComponent<MakeUpE1>();
 		Assert.Same(tool.Faces[1], Obj("Tool1").GetComponent<SpriteRenderer>().sprite);
