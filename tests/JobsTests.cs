@@ -303,22 +303,18 @@ public class SoundTests : SceneTest
 	[Fact]
 	public void EachButtonStoresItsFlagAndShowsTheMatchingButton()
 	{
-		Run("tap Camera XDisableSounds");
-		Assert.Equal(1, PlayerPrefs.GetInt("eff"));
-		Assert.True(Obj("SoundOff").activeSelf);
-		Assert.False(Obj("SoundOn").activeSelf);
-		Run("tap Camera XActivateSounds");
-		Assert.Equal(0, PlayerPrefs.GetInt("eff"));
-		Assert.True(Obj("SoundOn").activeSelf);
-		Assert.False(Obj("SoundOff").activeSelf);
-		Run("tap Camera XDisableMusic");
-		Assert.Equal(1, PlayerPrefs.GetInt("music"));
-		Assert.True(Obj("MusicOff").activeSelf);
-		Assert.False(Obj("MusicOn").activeSelf);
-		Run("tap Camera XActivateMusic");
-		Assert.Equal(0, PlayerPrefs.GetInt("music"));
-		Assert.True(Obj("MusicOn").activeSelf);
-		Assert.False(Obj("MusicOff").activeSelf);
+		Press("XDisableSounds", "eff", 1, "SoundOff", "SoundOn");
+		Press("XActivateSounds", "eff", 0, "SoundOn", "SoundOff");
+		Press("XDisableMusic", "music", 1, "MusicOff", "MusicOn");
+		Press("XActivateMusic", "music", 0, "MusicOn", "MusicOff");
+	}
+
+	static void Press(string button, string key, int flag, string shown, string hidden)
+	{
+		Run("tap Camera " + button);
+		Assert.Equal(flag, PlayerPrefs.GetInt(key));
+		Assert.True(Obj(shown).activeSelf);
+		Assert.False(Obj(hidden).activeSelf);
 	}
 
 	[Fact]
