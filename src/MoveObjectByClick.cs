@@ -33,10 +33,10 @@ public class MoveObjectByClick : MonoBehaviour
             }
             
             // MoveTowards lands exactly on its target, so this exact equality check is reached. A
-            // negative scale flips the sprite for the return leg.
+            // negative x scale mirrors the sprite for the return leg.
             if (transform.position == MoveTo)
             {
-                transform.localScale = new Vector3(-1.551238f, -1.551238f, 2);
+                transform.localScale = new Vector3(-1.551238f, 1.551238f, 2);
                 direction = 1;
             }
             if (direction == 1)
